@@ -7,3 +7,6 @@ foreach (var message in new[] { "Awake", "Start" })
     typeof(Admob).GetMethod(message, BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(admob, null);
 Admob.instance.ShowInterstitialAds();
 Admob.instance.ShowInterstitialAds();
+Admob.instance.RequestBanner();
+Admob.instance.HideBanner();
+Admob.instance.ShowBanner();

@@ -135,15 +135,24 @@ public class Admob : MonoBehaviour
 
     public void RequestBanner()
     {
-
+        try
+        {
+            if (!isUseAds) return;
+            try { bannerView?.Destroy(); } catch { }
+            bannerView = new BannerView(adUnitIdBanner, AdSize.Banner, AdPosition.Bottom);
+            bannerView.LoadAd(new AdRequest.Builder().Build());
+        }
+        catch (System.Exception)
+        {
+        }
     }
     public void ShowBanner()
     {
-
+        bannerView?.Show();
     }
     public void HideBanner()
     {
-
+        bannerView?.Hide();
     }
 
 }

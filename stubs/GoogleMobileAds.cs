@@ -34,5 +34,17 @@ namespace GoogleMobileAds.Api
         public void Destroy() { loaded = false; }
     }
 
-    public class BannerView { }
+    public enum AdSize { Banner }
+    public enum AdPosition { Bottom }
+
+    public class BannerView
+    {
+        private string adUnitId;
+
+        public BannerView(string adUnitId, AdSize size, AdPosition position) { this.adUnitId = adUnitId; }
+        public void LoadAd(AdRequest request) => Show();
+        public void Show() => Console.WriteLine("Banner shown: " + adUnitId);
+        public void Hide() => Console.WriteLine("Banner hidden: " + adUnitId);
+        public void Destroy() { }
+    }
 }

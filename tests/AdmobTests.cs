@@ -50,4 +50,14 @@ public class AdmobTests
         Assert.Equal("", Output(admob.ShowAdmob));
         Assert.True(admob.interstitialAds.IsLoaded());
     }
+
+    [Fact]
+    public void BannerShowsHidesAndShowsAgain()
+    {
+        var admob = Start();
+        Assert.Equal("", Output(admob.HideBanner));
+        var shown = "Banner shown: no banner right now\n";
+        Assert.Equal(shown + "Banner hidden: no banner right now\n" + shown,
+            Output(() => { admob.RequestBanner(); admob.HideBanner(); admob.ShowBanner(); }));
+    }
 }
