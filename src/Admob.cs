@@ -12,6 +12,7 @@ public class Admob : MonoBehaviour
     [HideInInspector]
     public InterstitialAd interstitialAds;
     private BannerView bannerView;
+    private bool isLoading;
     public bool isUseAds = true;
     private string adUnitId = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
     private string adUnitIdBanner = "no banner right now";
@@ -59,6 +60,7 @@ public class Admob : MonoBehaviour
                 interstitialAds.OnAdClosed += HandleAdClosed;
                 interstitialAds.OnAdLeavingApplication += HandleAdLeftApplication;
                 AdRequest request = new AdRequest.Builder().Build();
+                isLoading = true;
                 interstitialAds.LoadAd(request);
 
             }
@@ -94,10 +96,10 @@ public class Admob : MonoBehaviour
             {
                 interstitialAds.Show();
             }
-            else
+            else if (!isLoading)
             {
-                // An ad that is not ready yet triggers a fresh request, which throws away the
-                // pending one.
+                // An ad that is not ready and no longer loading (its load failed) triggers a
+                // fresh request; a pending load is left to finish.
                 this.RequestInterstitial();
             }
 
@@ -126,10 +128,12 @@ public class Admob : MonoBehaviour
 
     private void HandleAdFailedToLoad(object sender, AdFailedToLoadEventArgs e)
     {
+        isLoading = false;
     }
 
     private void HandleAdLoaded(object sender, EventArgs e)
     {
+        isLoading = false;
     }
 
 

@@ -13,12 +13,14 @@ namespace GoogleMobileAds.Api
     {
         private string adUnitId;
         private bool loaded;
+        public static bool HoldLoads; // set by a test to keep loads pending
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
         public void LoadAd(AdRequest request)
         {
+            if (HoldLoads) return;
             loaded = true;
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using GoogleMobileAds.Api;
 using Xunit;
 
 public class AdmobTests
@@ -49,6 +50,14 @@ public class AdmobTests
         admob.isUseAds = true;
         Assert.Equal("", Output(admob.ShowAdmob));
         Assert.True(admob.interstitialAds.IsLoaded());
+        InterstitialAd.HoldLoads = true;
+        try
+        {
+            var pending = Start().interstitialAds;
+            Assert.Equal("", Output(Admob.instance.ShowAdmob));
+            Assert.Same(pending, Admob.instance.interstitialAds);
+        }
+        finally { InterstitialAd.HoldLoads = false; }
     }
 
     [Fact]
